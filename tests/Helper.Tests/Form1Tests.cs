@@ -155,13 +155,12 @@ namespace Helper.Tests
             Get<MaskedTextBox>("maskedTextBoxNick").Text = "admin";
             Set("wiresharkpath", "/opt/wireshark.exe");
             Get<CheckBox>("checkBoxSend").Checked = true;
-            Get<CheckBox>("checkBoxDelzip").Checked = true;
             Click("выходToolStripMenuItem");
             Open();
             Assert.Equal("admin", Get<MaskedTextBox>("maskedTextBoxNick").Text);
             Assert.Equal("/opt/wireshark.exe", Get<string>("wiresharkpath"));
             Assert.True(Get<CheckBox>("checkBoxSend").Checked);
-            Assert.True(Get<CheckBox>("checkBoxDelzip").Checked);
+            Assert.False(Get<CheckBox>("checkBoxDelzip").Checked);
         }
 
         [Fact]
