@@ -32,7 +32,7 @@ namespace Helper.Tests
             displayName = Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + Service, "DisplayName", null);
             string install = Path.Combine(startup, "../../../../../stubs/usergate/install.sh");
             Process.Start(new ProcessStartInfo("sh", "\"" + install + "\" \"" + ugdir + "\"") { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
-            // the install script wrote the registry from another process: write it here too, where it is read
+            // Mono keeps the registry it has read in memory: write what the install script wrote here too
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\" + Odbc, "DefaultDir", ugdir);
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\" + Service, "ImagePath", ugdir + "usergate.exe");
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\" + Service, "DisplayName", "usergate");
