@@ -40,6 +40,8 @@ namespace Helper.Tests
 
         public void Dispose()
         {
+            // Mono's NotifyIcon does not join Form1's components: dispose it here, not in the finalizer at exit
+            Get<NotifyIcon>("notifyIcon1").Dispose();
             form.Dispose();
             foreach (string name in new[] { "usergate", "Administrator", "procexp", "wireshark" })
                 foreach (Process p in Process.GetProcessesByName(name))
