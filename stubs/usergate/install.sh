@@ -6,11 +6,11 @@ set -e
 here=$(cd "$(dirname "$0")" && pwd)
 mkdir -p "$1/logging" "$1/Administrator"
 dir=$(cd "$1" && pwd)/
-cp "$here/usergate.exe" "$dir/usergate.exe"
-cp "$here/usergate.exe" "$dir/Administrator/Administrator.exe"
-echo "[UserGate]" > "$dir/config.cfg"
-echo "UserGate log database" > "$dir/log.mdb"
-echo "$(date '+%d.%m.%Y %H:%M:%S') UserGate installed" > "$dir/logging/usergate.log"
+cp "$here/usergate.exe" "${dir}usergate.exe"
+cp "$here/usergate.exe" "${dir}Administrator/Administrator.exe"
+echo "[UserGate]" > "${dir}config.cfg"
+echo "UserGate log database" > "${dir}log.mdb"
+echo "$(date '+%d.%m.%Y %H:%M:%S') UserGate installed" > "${dir}logging/usergate.log"
 csharp -e "
 var odbc = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@\"SOFTWARE\ODBC\ODBC.INI\USERGATE\");
 odbc.SetValue(\"DefaultDir\", \"$dir\");
