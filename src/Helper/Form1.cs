@@ -516,7 +516,7 @@ namespace Helper
             Directory.CreateDirectory(Application.StartupPath + @"\tozip");
             string to;
             to = "\"" + Application.StartupPath + @"\tozip\info.txt" + "\"";
-            Process.Start("cmd", "/C ipconfig /all | findstr /R \".*\\.[1-9].*\\.\" >" + to + " & echo. >>" + to + " & netstat -aon | findstr \"LISTENING\" >>" + to + " & echo. >>" + to + " & netstat -rn | findstr /R \".*\\.[1-9].*\\.\" >>" + to + " & tasklist >>" + to + " & systeminfo >>" + to);
+            Process.Start("cmd", "/C ipconfig /all | findstr /R \".*\\.[1-9].*\\.\" >" + to + " & echo. >>" + to + " & netstat -aon | findstr \"LISTENING\" >>" + to + " & echo. >>" + to + " & netstat -rn | findstr /R \".*\\.[1-9].*\\.\" >>" + to + " & tasklist >>" + to + " & systeminfo >>" + to).WaitForExit();
 
             to = "\"" + Application.StartupPath + @"\tozip\fullinfo.txt" + "\"";
             Process.Start("cmd", "/C ipconfig /all >" + to + " & netstat -rn >>" + to + " & netstat -aon >>" + to + " & systeminfo >>" + to + " & tasklist >>" + to).WaitForExit();

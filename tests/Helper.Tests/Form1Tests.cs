@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
@@ -197,6 +198,10 @@ namespace Helper.Tests
             WaitFor(() => send.Enabled);
             Assert.Equal(new[] { "added.txt", "config.cfg", "fullinfo.txt", "info.txt", "log.mdb", "readme.txt", "usergate.dmp", "usergate.log" }, Zipped("helper_admin_*.zip"));
             Assert.False(Directory.Exists(Path.Combine(startup, "tozip")));
+            // info.txt ends with systeminfo, which names the host: it is whole, and all in Unicode
+            using (var zip = new ZipFile(Directory.GetFiles(startup, "helper_admin_*.zip").Single()))
+            using (var info = new StreamReader(zip.GetInputStream(zip.GetEntry("info.txt")), Encoding.Unicode))
+                Assert.Contains(Environment.MachineName, info.ReadToEnd());
         }
 
         [Fact]
