@@ -325,7 +325,7 @@ namespace Helper
         /// Upload zippped file on ftp
         /// </summary>
         /// <param name="filename"></param>
-        private void FTPUploadFile(string filename)
+        private bool FTPUploadFile(string filename)
         {
             var fileInf = new FileInfo(filename);
             FtpWebRequest request =
@@ -364,7 +364,7 @@ namespace Helper
                 catch (Exception ex)
                 {
                     MessageBox.Show("Не могу отправить отчет. Проверьте соединение с интернетом.\n" + ex.Message, "Проблема с передачей", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
+                    return false;
                 }
 
             }
@@ -375,6 +375,7 @@ namespace Helper
                 }
                 ));
             MessageBox.Show("Отчет загружен на FTP. Ссылка на него скопирована в буфер обмена.\nftp://reports.example/HELPER/" + fileInf.Name, "Загрузка завершена", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return true;
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -571,13 +572,14 @@ namespace Helper
                                  + DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".zip";
             var fz = new FastZip();
             fz.CreateZip(zipname, Application.StartupPath + @"\tozip", true, null);
+            bool sent = false;
             if (checkBoxSend.Checked)
             {
                 notifyIcon1.ShowBalloonTip(10000, "Helper", "Идет отправка отчета в Fendeza. Пожалуйста подождите...", ToolTipIcon.Info);
-                FTPUploadFile(zipname);
+                sent = FTPUploadFile(zipname);
             }
             Directory.Delete(Application.StartupPath + @"\tozip", true);
-            if (checkBoxDelzip.Checked) //need delete
+            if (checkBoxDelzip.Checked && sent) //need delete
             {
                 File.Delete(zipname);
             }

@@ -205,6 +205,22 @@ namespace Helper.Tests
         }
 
         [Fact]
+        public void ReportIsKeptWhenSendingFails()
+        {
+            Open();
+            Get<MaskedTextBox>("maskedTextBoxNick").Text = "admin";
+            Get<CheckBox>("checkBoxDelzip").Checked = true;
+            var send = Get<Button>("buttonSend");
+            send.PerformClick();
+            // there is no FTP server here: Form1 says it could not send the report
+            WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Проблема с передачей"));
+            Form message = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Проблема с передачей");
+            message.Invoke(new Action(message.Close));
+            WaitFor(() => send.Enabled);
+            Assert.Single(Directory.GetFiles(startup, "helper_admin_*.zip"));
+        }
+
+        [Fact]
         public void DeleteAfterSendingNeedsSending()
         {
             Open();
