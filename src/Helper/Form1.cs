@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -330,7 +331,7 @@ namespace Helper
             var fileInf = new FileInfo(filename);
             FtpWebRequest request =
                 (FtpWebRequest)(WebRequest.Create(new Uri("ftp://reports.example/" + fileInf.Name)));
-            request.Credentials = new NetworkCredential("FTP_USER", "FTP_PASSWORD");
+            request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FtpUser"], ConfigurationManager.AppSettings["FtpPassword"]);
             request.KeepAlive = false;
             request.Method = "STOR";
             request.UseBinary = true;
