@@ -149,7 +149,7 @@ namespace Helper
             this.buttonSend.Text = "Создать отчет";
             this.toolTip1.SetToolTip(this.buttonSend, "Логи и конфиг usergate + информация о Вашей системе + дамп памяти(если выбрано) будут\r\nзаархивированы.");
             this.buttonSend.UseVisualStyleBackColor = true;
-            this.buttonSend.Click += new System.EventHandler(this.buttonSend_Click_1);
+            this.buttonSend.Click += new System.EventHandler(this.buttonSend_Click);
             // 
             // progressBar1
             // 
@@ -226,7 +226,7 @@ namespace Helper
             this.processExplorerToolStripMenuItem.Name = "processExplorerToolStripMenuItem";
             this.processExplorerToolStripMenuItem.Size = new System.Drawing.Size(217, 22);
             this.processExplorerToolStripMenuItem.Text = "Запустить Process Explorer";
-            this.processExplorerToolStripMenuItem.Click += new System.EventHandler(this.processExplorerToolStripMenuItem_Click_1);
+            this.processExplorerToolStripMenuItem.Click += new System.EventHandler(this.processExplorerToolStripMenuItem_Click);
             // 
             // wiresharkToolStripMenuItem
             // 
@@ -559,7 +559,7 @@ namespace Helper
             this.buttonAddFile.TabIndex = 20;
             this.buttonAddFile.Text = "Добавить файл в отчет...";
             this.buttonAddFile.UseVisualStyleBackColor = true;
-            this.buttonAddFile.Click += new System.EventHandler(this.button1_Click);
+            this.buttonAddFile.Click += new System.EventHandler(this.buttonAddFile_Click);
             // 
             // Form1
             // 

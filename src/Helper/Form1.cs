@@ -234,7 +234,7 @@ namespace Helper
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void processExplorerToolStripMenuItem_Click_1(object sender, EventArgs e)
+        private void processExplorerToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (!File.Exists(Application.StartupPath + @"\procexp.exe"))
             {
@@ -500,7 +500,7 @@ namespace Helper
 	        	}
         }
 
-        private void buttonSend_Click_1(object sender, EventArgs e)
+        private void buttonSend_Click(object sender, EventArgs e)
         {
             if (maskedTextBoxNick.Text.Length < 1)
             {
@@ -789,7 +789,7 @@ namespace Helper
             Process.Start(@"http://bash.org.ru/");
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonAddFile_Click(object sender, EventArgs e)
         {
             openFileDialog1.Title = "Выберите файл, который Вы хотите добавить:";
             openFileDialog1.Filter = "Все файлы|*.*";
