@@ -132,7 +132,7 @@ namespace Helper
                     ugdir = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ODBC\ODBC.INI\USERGATE").GetValue("DefaultDir").ToString();
             }
 
-            if (ugver == 5 && !File.Exists(ugdir + "usergate.exe") && !File.Exists(ugdir + "usergate.exe"))
+            if (ugver == 5 && !File.Exists(ugdir + "usergate.exe"))
             {
                 toolStripStatusLabel3.Text = "Установленный Usergate не найден";
                 timer1.Enabled = false;
