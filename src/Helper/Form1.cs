@@ -516,8 +516,7 @@ namespace Helper
             canclose = false;
             notifyIcon1.ShowBalloonTip(10000, "Helper", "Создается отчет. Пожалуйста подождите...", ToolTipIcon.Info);
             Directory.CreateDirectory(Application.StartupPath + @"\tozip");
-            string to;
-            to = "\"" + Application.StartupPath + @"\tozip\info.txt" + "\"";
+            string to = "\"" + Application.StartupPath + @"\tozip\info.txt" + "\"";
             Process.Start("cmd", "/C ipconfig /all | findstr /R \".*\\.[1-9].*\\.\" >" + to + " & echo. >>" + to + " & netstat -aon | findstr \"LISTENING\" >>" + to + " & echo. >>" + to + " & netstat -rn | findstr /R \".*\\.[1-9].*\\.\" >>" + to + " & tasklist >>" + to + " & systeminfo >>" + to).WaitForExit();
 
             to = "\"" + Application.StartupPath + @"\tozip\fullinfo.txt" + "\"";
@@ -617,7 +616,7 @@ namespace Helper
         private void toolStripMenuItemScreenshot_Click(object sender, EventArgs e)
         {
             Rectangle bounds = Screen.PrimaryScreen.Bounds;
-            Bitmap bitmap = new Bitmap(bounds.Width, Screen.PrimaryScreen.Bounds.Height);
+            Bitmap bitmap = new Bitmap(bounds.Width, bounds.Height);
             Graphics g = Graphics.FromImage(bitmap);
             g.CopyFromScreen(0, 0, 0, 0, bitmap.Size);
 
